@@ -33,7 +33,7 @@ class Lang
                 // Strips the 4-character ".lng" and the directory, leaving the language name that
                 // LoadLanguage expects.
                 sLanguageFileName = sFile.Substring(0, sFile.Length - 4);
-                sLanguageFileName = sLanguageFileName.Substring(sLanguageFileName.LastIndexOf('\\') + 1);
+                sLanguageFileName = Path.GetFileName(sLanguageFileName);
                 ToolStripMenuItem mnuLang = (ToolStripMenuItem)mnuItem.DropDownItems.Add(sLanguageFileName, null, onClick);
                 mnuLang.Checked = sLanguageFileName == CurrentLanguage;
             }
@@ -57,7 +57,7 @@ class Lang
             foreach (string sFile in sLanguageList)
             {
                 sLanguageFileName = sFile.Substring(0, sFile.Length - 4);
-                sLanguageFileName = sLanguageFileName.Substring(sLanguageFileName.LastIndexOf('\\') + 1);
+                sLanguageFileName = Path.GetFileName(sLanguageFileName);
                 cmbComboBox.Items.Add(sLanguageFileName);
             }
 

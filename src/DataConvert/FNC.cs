@@ -10,8 +10,7 @@ namespace DataConvert
         /// <summary>
         /// Converts to a digit string in any base from 2 to 16. Digits are filled from the end of a
         /// 64-slot array and unused slots stay 0, so trimming leading zeros leaves just the number.
-        /// For example, 255 in base 16 gives digits 15,15, which become "FF". An input of 0 gives
-        /// an empty string.
+        /// For example, 255 in base 16 gives digits 15,15, which become "FF".
         /// </summary>
         public static string DecToOctStr(ulong iDec, ulong iBase)
         {
@@ -40,7 +39,7 @@ namespace DataConvert
                     sRet = sRet + iRet.GetValue(i);
                 }
             }
-            sRet = sRet.TrimStart('0');
+            sRet = sRet.TrimStart('0').PadLeft(1, '0');
             return ((string)sRet);
         }
 
@@ -75,7 +74,7 @@ namespace DataConvert
                     sRet = sRet + iRet.GetValue(i);
                 }
             }
-            sRet = sRet.TrimStart('0');
+            sRet = sRet.TrimStart('0').PadLeft(1, '0');
             if (bNegativ && iBase == 8)
             {
                 sRet = "-" + sRet;
@@ -276,7 +275,8 @@ namespace DataConvert
 
         public static string IPRangeLastIPStr(string sIPRange)
         {
-            return Fnc.IPUIntToStr((uint)Fnc.IPRangeLastIPLong(sIPRange));
+            long iLast = Fnc.IPRangeLastIPLong(sIPRange);
+            return iLast < 0 ? "" : Fnc.IPUIntToStr((uint)iLast);
         }
 
         //=====Teile bestehender Strings (enthalten in der VB.NET Strings Library =

@@ -958,6 +958,7 @@ namespace DataConvert
             // name. LoadLanguage must run before UpdateLanguage, because every caption is read
             // back through Lang.GetStr.
             Lang.LoadLanguage(sender.ToString());
+            HlpMain.Settings.Language = Lang.CurrentLanguage;
             UpdateLanguage();
         }
 
