@@ -94,7 +94,7 @@ class Lang
             string sValue;
             int iPos;
 
-            StreamReader iFile = new StreamReader(sLanguageFilename);
+            using (StreamReader iFile = new StreamReader(sLanguageFilename))
             while (!iFile.EndOfStream)
             {
                 sLine = iFile.ReadLine().TrimStart();
@@ -118,10 +118,10 @@ class Lang
                     }
                 }
             }
-            iFile.Close();
         }
         catch
         {
+            htLanguage.Clear();
             return false;
         }
         CurrentLanguage = sLanguageName;

@@ -10,8 +10,8 @@ internal class XmlAppSettings
 {
     /// <summary>
     /// Points at the element that all dotted paths start from. It stays null until a load succeeds
-    /// or CreateRootNode runs, and until then every read returns its default and every write
-    /// returns false.
+    /// or CreateRootNode runs, and again after Clear; until then every read returns its default
+    /// and every write returns false.
     /// </summary>
     private XmlNode privRootNode;
     private XmlDocument privXML = new XmlDocument();
@@ -58,11 +58,9 @@ internal class XmlAppSettings
         try
         {
             privXML.Load(sFileName);
-            // FirstChild is normally the XML declaration, which has no children, so the root
-            // element is taken from its next sibling. A root without any child counts as a failed
-            // load. A missing sibling ends in the catch and also returns false.
-            privRootNode = privXML.FirstChild;
-            if (!privRootNode.HasChildNodes) privRootNode = privRootNode.NextSibling;
+            // The root element is taken whatever declaration, comment or doctype stands before it.
+            // A root without any child counts as a failed load.
+            privRootNode = privXML.DocumentElement;
             if (!privRootNode.HasChildNodes) return false;
             return true;
         }
@@ -126,6 +124,7 @@ internal class XmlAppSettings
     public void Clear()
     {
         privXML.RemoveAll();
+        privRootNode = null;
     }
 
     //===========================================================================

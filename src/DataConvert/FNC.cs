@@ -270,7 +270,7 @@ namespace DataConvert
                 return uint.MaxValue;
             }
 
-            return (uint)((uint)iStart + (uint.MaxValue >> (int)iBitMaskCnt));
+            return (uint)((uint)iStart | (uint.MaxValue >> (int)iBitMaskCnt));
         }
 
         public static string IPRangeLastIPStr(string sIPRange)

@@ -702,7 +702,7 @@ namespace DataConvert
             else if (txtFrom == Lang.GetStr("Main.ConvertFormat.WinNTShutdownTime", "Windows NT ShutdownTime"))
             {
                 if (txtTo == Lang.GetStr("Main.ConvertFormat.Decimal", "Dezimal"))
-                { ret_state = HlpMain.StrHexToDecStr(this.txtInput.Text, false, 16, false, out ret_value); }
+                { ret_state = HlpMain.StrHexToDecStr(this.txtInput.Text, true, 16, false, out ret_value); }
                 else if (txtTo == Lang.GetStr("Main.ConvertFormat.DateTime", "Datum & Zeit"))
                 { ret_state = HlpMain.StrHexFileTimeToDateTimeStr(this.txtInput.Text, true, out ret_value); }
             }

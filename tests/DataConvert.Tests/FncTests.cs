@@ -35,7 +35,7 @@ namespace DataConvert.Tests
             Assert.Equal(start, Fnc.IPRangeLastIPLong("10.1.2.3/32"));
             Assert.Equal(start, Fnc.IPRangeLastIPLong("10.1.2.3/40"));
             Assert.Equal(uint.MaxValue, Fnc.IPRangeLastIPLong("10.1.2.3/0"));
-            Assert.Equal(start + 255, Fnc.IPRangeLastIPLong("10.1.2.3/24"));
+            Assert.Equal(Fnc.IPStrToLong("10.1.2.255"), Fnc.IPRangeLastIPLong("10.1.2.3/24"));
             Assert.Equal(-1L, Fnc.IPRangeLastIPLong("10.1.2.3/-1"));
             Assert.Equal(-1L, Fnc.IPRangeLastIPLong("10.1.2.3/"));
             Assert.Equal(-1L, Fnc.IPRangeLastIPLong("10.1.2.3"));

@@ -40,6 +40,8 @@ namespace DataConvert.Tests
             yield return new object[] { "IP-Adresse", "Dezimal", "192.168.1.1", "3232235777" };
             yield return new object[] { "time_t [Dezimal]", "Datum & Zeit", "86400", new DateTime(1970, 1, 2).ToString() };
             yield return new object[] { "Dezimal", "Hexadezimal Word (Intel)", "4660", "3412" };
+            yield return new object[] { "IP-Adressbereich [CIDR]", "IP-Adressbereich [IP-Adressen]", "192.168.1.10/24", "192.168.1.10 - 192.168.1.255" };
+            yield return new object[] { "Windows NT ShutdownTime", "Dezimal", "0100000000000000", "1" };
         }
 
         [Theory]

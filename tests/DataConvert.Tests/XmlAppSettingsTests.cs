@@ -39,6 +39,28 @@ namespace DataConvert.Tests
         }
 
         [Fact]
+        public void NodesBeforeRoot_DoNotHideTheRoot()
+        {
+            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><!-- note --><!DOCTYPE gAppSettings><gAppSettings><Main><Language>English</Language></Main></gAppSettings>");
+            XmlAppSettings xml = new XmlAppSettings(file);
+
+            Assert.Equal("English", xml.GetValueString("Main.Language", "def"));
+            Assert.True(xml.SetValue("Main.ShowTopMost", true));
+        }
+
+        [Fact]
+        public void Clear_LeavesNoRootForWrites()
+        {
+            XmlAppSettings xml = new XmlAppSettings(file);
+            xml.SetValue("Main.Language", "English");
+
+            xml.Clear();
+
+            Assert.False(xml.SetValue("Main.Language", "Deutsch"));
+            Assert.Equal("def", xml.GetValueString("Main.Language", "def"));
+        }
+
+        [Fact]
         public void NumberReads_FallBackToDefaultOnBadText()
         {
             XmlAppSettings xml = new XmlAppSettings(file);
