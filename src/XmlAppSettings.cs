@@ -29,7 +29,7 @@ internal class XmlAppSettings
     {
         // Only the declaration is added. Callers must call CreateRootNode before any SetValue,
         // otherwise CreatePath finds no root and every write returns false.
-        CreateXmlDelaration("utf-8");
+        CreateXmlDeclaration("utf-8");
     }
 
     //===========================================================================
@@ -43,7 +43,7 @@ internal class XmlAppSettings
         {
             try
             {
-                CreateXmlDelaration("utf-8");
+                CreateXmlDeclaration("utf-8");
                 CreateRootNode("gAppSettings");
             }
             catch { }
@@ -99,7 +99,7 @@ internal class XmlAppSettings
     //===========================================================================
     // XML-Declaration erzeugen
     //===========================================================================
-    public void CreateXmlDelaration(string sEncoding)
+    public void CreateXmlDeclaration(string sEncoding)
     {
         XmlDeclaration xmlDeclaration = privXML.CreateXmlDeclaration("1.0", sEncoding, null);
         // An XML declaration has to be the first node of the document, so this must run before

@@ -69,7 +69,7 @@ namespace DataConvert
             Settings.ShowTopMost = XML.GetValueBool("Main.ShowTopMost", false);
         }
 
-        public static void SaveSettigns()
+        public static void SaveSettings()
         {
             // -----------------------------------------------------------------------
             // XML-Version

@@ -533,7 +533,7 @@ namespace DataConvert
         /// </summary>
         private void formMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            HlpMain.SaveSettigns();
+            HlpMain.SaveSettings();
         }
 
         /// <summary>
