@@ -497,24 +497,23 @@ namespace DataConvert
                 return false;
             }
 
-            string sTimeDOSDate = "";
-            // The date is in the last four digits and the time in the first four. sTimeDOSDate
-            // receives the date string and sDateDOSDate the time string, and the output is date
-            // then time.
-            if (StrHexDOSDateToDateTimeStr(Fnc.StrRight(sValue, 4), out sTimeDOSDate) == false)
+            string sDOSDate = "";
+            // The date is in the last four digits and the time in the first four. The output is
+            // date then time.
+            if (StrHexDOSDateToDateTimeStr(Fnc.StrRight(sValue, 4), out sDOSDate) == false)
             {
-                sResult = sTimeDOSDate;
+                sResult = sDOSDate;
                 return false;
             }
 
-            string sDateDOSDate = "";
-            if (StrHexDOSTimeToDateTimeStr(Fnc.StrLeft(sValue, 4), out sDateDOSDate) == false)
+            string sDOSTime = "";
+            if (StrHexDOSTimeToDateTimeStr(Fnc.StrLeft(sValue, 4), out sDOSTime) == false)
             {
-                sResult = sDateDOSDate;
+                sResult = sDOSTime;
                 return false;
             }
 
-            sResult = sTimeDOSDate + " " + sDateDOSDate;
+            sResult = sDOSDate + " " + sDOSTime;
             return true;
         }
 
@@ -538,23 +537,23 @@ namespace DataConvert
                 return false;
             }
 
-            string sTimeDOSDate = "";
+            string sDOSDate = "";
             // Opposite split of StrHexDOSDateTimeToDateTimeStr: the date is in the first four
             // digits and the time in the last four. The output is still date then time.
-            if (StrHexDOSDateToDateTimeStr(Fnc.StrLeft(sValue, 4), out sTimeDOSDate) == false)
+            if (StrHexDOSDateToDateTimeStr(Fnc.StrLeft(sValue, 4), out sDOSDate) == false)
             {
-                sResult = sTimeDOSDate;
+                sResult = sDOSDate;
                 return false;
             }
 
-            string sDateDOSDate = "";
-            if (StrHexDOSTimeToDateTimeStr(Fnc.StrRight(sValue, 4), out sDateDOSDate) == false)
+            string sDOSTime = "";
+            if (StrHexDOSTimeToDateTimeStr(Fnc.StrRight(sValue, 4), out sDOSTime) == false)
             {
-                sResult = sDateDOSDate;
+                sResult = sDOSTime;
                 return false;
             }
 
-            sResult = sTimeDOSDate + " " + sDateDOSDate;
+            sResult = sDOSDate + " " + sDOSTime;
             return true;
         }
 
