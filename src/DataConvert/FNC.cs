@@ -137,8 +137,8 @@ namespace DataConvert
         {
             // The split limit of 5 means an address with extra dots yields 5 parts and is
             // rejected, rather than silently merging the tail into the fourth part.
-            string[] iS = sHostIP.Split(new char[] { '.' }, 5);
-            if (iS.Length != 4)
+            string[] sParts = sHostIP.Split(new char[] { '.' }, 5);
+            if (sParts.Length != 4)
             {
                 return false;
             }
@@ -146,7 +146,7 @@ namespace DataConvert
             int j;
             for (int i = 0; i < 4; i++)
             {
-                if (iS[i].Length < 1 || iS[i].Length > 3)
+                if (sParts[i].Length < 1 || sParts[i].Length > 3)
                 {
                     return false;
                 }
@@ -155,7 +155,7 @@ namespace DataConvert
                 // which is treated as invalid.
                 try
                 {
-                    j = System.Convert.ToInt16(iS[i]);
+                    j = System.Convert.ToInt16(sParts[i]);
                 }
                 catch
                 {
@@ -179,8 +179,8 @@ namespace DataConvert
 
             try
             {
-                IPAddress iTest = IPAddress.Parse(sIP);
-                byte[] iBytes = iTest.GetAddressBytes();
+                IPAddress ipAddress = IPAddress.Parse(sIP);
+                byte[] iBytes = ipAddress.GetAddressBytes();
                 // The byte is promoted to int before the shift, so 192 << 24 would be negative.
                 // The uint cast keeps the value positive in the long.
                 long iRet = (uint)(iBytes[0] << 24);
