@@ -30,17 +30,17 @@ namespace DataConvert
             {
                 // A digit of 10 to 15 maps through cHexa by d % 10, so 10 becomes 'A' and 15
                 // becomes 'F'.
-                if ((ulong)iRet.GetValue(i) >= 10)
+                if (iRet[i] >= 10)
                 {
-                    sRet = sRet + cHexa[((ulong)iRet.GetValue(i) % 10)];
+                    sRet = sRet + cHexa[iRet[i] % 10];
                 }
                 else
                 {
-                    sRet = sRet + iRet.GetValue(i);
+                    sRet = sRet + iRet[i];
                 }
             }
             sRet = sRet.TrimStart('0').PadLeft(1, '0');
-            return ((string)sRet);
+            return sRet;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace DataConvert
 
             bool bNegativ = iDec < 0;
             iDec = Math.Abs(iDec);
-            while (iDec > (long)0)
+            while (iDec > 0)
             {
                 iTemp = iDec % iBase;
                 iRet[--iCnt] = iTemp;					// Store the value in our output array
@@ -65,13 +65,13 @@ namespace DataConvert
 
             for (int i = 0; i < iRet.Length; i++)//erstmal als Array
             {
-                if ((long)iRet.GetValue(i) >= 10)
+                if (iRet[i] >= 10)
                 {
-                    sRet = sRet + cHexa[((long)iRet.GetValue(i) % 10)];
+                    sRet = sRet + cHexa[iRet[i] % 10];
                 }
                 else
                 {
-                    sRet = sRet + iRet.GetValue(i);
+                    sRet = sRet + iRet[i];
                 }
             }
             sRet = sRet.TrimStart('0').PadLeft(1, '0');
@@ -79,7 +79,7 @@ namespace DataConvert
             {
                 sRet = "-" + sRet;
             }
-            return ((string)sRet);
+            return sRet;
         }
 
         /// <summary>
@@ -90,11 +90,11 @@ namespace DataConvert
         {
             if (sBinStr.Length > 8)
             {
-                return (byte)0;
+                return 0;
             }
 
             sBinStr = sBinStr.PadLeft(8, '0');
-            byte lRet = (byte)0;
+            byte lRet = 0;
             for (int i = 0; i < 8; i++)
             {
                 if (sBinStr[i] != '0')
@@ -270,7 +270,7 @@ namespace DataConvert
                 return uint.MaxValue;
             }
 
-            return (uint)((uint)iStart | (uint.MaxValue >> (int)iBitMaskCnt));
+            return (uint)iStart | (uint.MaxValue >> (int)iBitMaskCnt);
         }
 
         public static string IPRangeLastIPStr(string sIPRange)
