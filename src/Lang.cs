@@ -17,7 +17,6 @@ class Lang
     public static void UpdateLanguageListMenu(ToolStripMenuItem mnuItem, EventHandler onClick)
     {
 	    string sLanguageFileName;
-	   string[] sLanguageList=null;
     
 
         mnuItem.DropDownItems.Clear();
@@ -27,8 +26,7 @@ class Lang
         //all the .lng Files
         try
         {
-            sLanguageList = Directory.GetFiles(LanguagePath, "*.lng");
-            foreach (string sFile in sLanguageList)
+            foreach (string sFile in Directory.GetFiles(LanguagePath, "*.lng"))
             {
                 // Strips the 4-character ".lng" and the directory, leaving the language name that
                 // LoadLanguage expects.
@@ -44,7 +42,6 @@ class Lang
     public static void UpdateLanguageListComboBox(ComboBox cmbComboBox)
     {
         string sLanguageFileName;
-        string[] sLanguageList =null;
     
 
         cmbComboBox.Items.Clear();
@@ -53,8 +50,7 @@ class Lang
         //all the .lng Files
         try
         {
-            sLanguageList = Directory.GetFiles(LanguagePath, "*.lng");
-            foreach (string sFile in sLanguageList)
+            foreach (string sFile in Directory.GetFiles(LanguagePath, "*.lng"))
             {
                 sLanguageFileName = sFile.Substring(0, sFile.Length - 4);
                 sLanguageFileName = Path.GetFileName(sLanguageFileName);

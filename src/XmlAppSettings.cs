@@ -351,8 +351,7 @@ internal class XmlAppSettings
         if (Node != null)
         {
             string[] sSeparator = { "\u0010" };
-            string[] sValue = new string[0];
-            sValue = Node.InnerText.Split(sSeparator, System.StringSplitOptions.RemoveEmptyEntries);
+            string[] sValue = Node.InnerText.Split(sSeparator, System.StringSplitOptions.RemoveEmptyEntries);
             foreach (string s in sValue)
             {
                 lsString.Add(s);

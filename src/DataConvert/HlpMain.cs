@@ -731,8 +731,7 @@ namespace DataConvert
             string sTmp = "";
             // Reuses the 8-digit length check and the optional byte swap; the decimal result
             // always fits a uint.
-            bool bRC = StrHexToDecStr(sValue, bIntel, 8, false, out sTmp);
-            if (bRC == false)
+            if (StrHexToDecStr(sValue, bIntel, 8, false, out sTmp) == false)
             {
                 sResult = sTmp;
                 return false;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -982,8 +981,7 @@ namespace DataConvert
             try
             {
                 // Product name and version come from the running assembly's file version resource.
-                FileInfo assFileInfo = new FileInfo(Assembly.GetExecutingAssembly().Location);
-                System.Diagnostics.FileVersionInfo assFileVerInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(assFileInfo.FullName);
+                System.Diagnostics.FileVersionInfo assFileVerInfo = System.Diagnostics.FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location);
 
                 System.Diagnostics.Process sProcess = new System.Diagnostics.Process();
 
