@@ -706,18 +706,18 @@ namespace DataConvert
         //===========================================================================
         public static bool StrIPBitMaskToIPRangeStr(string sValue, out string sResult)
         {
-            string sTmp1 = Fnc.IPRangeFirstIPStr(sValue);
-            string sTmp2 = Fnc.IPRangeLastIPStr(sValue);
+            string sFirstIP = Fnc.IPRangeFirstIPStr(sValue);
+            string sLastIP = Fnc.IPRangeLastIPStr(sValue);
 
             // Both ends of the range must be non-empty, valid addresses, otherwise the whole range
             // is rejected.
-            if (sTmp1 == "" || sTmp2 == "" || Fnc.IsIPAddress(sTmp1) == false || Fnc.IsIPAddress(sTmp2) == false)
+            if (sFirstIP == "" || sLastIP == "" || Fnc.IsIPAddress(sFirstIP) == false || Fnc.IsIPAddress(sLastIP) == false)
             {
                 sResult = "FEHLER: Falscher Wert";
                 return false;
             }
 
-            sResult = sTmp1 + " - " + sTmp2;
+            sResult = sFirstIP + " - " + sLastIP;
             return true;
         }
 
