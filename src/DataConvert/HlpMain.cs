@@ -65,7 +65,7 @@ namespace DataConvert
             XmlAppSettings XML = new XmlAppSettings(Settings.IniFile);
             if (XML == null) return;
             // A missing file or element leaves the built-in language and a normal window.
-            Settings.Language = XML.GetValueString("Main.Language", "Deutsch (intern)");
+            Settings.Language = XML.GetValueString("Main.Language", Lang.DefaultLanguageName);
             Settings.ShowTopMost = XML.GetValueBool("Main.ShowTopMost", false);
         }
 
