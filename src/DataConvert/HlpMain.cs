@@ -213,7 +213,7 @@ namespace DataConvert
             byte data;
             // Two hex digits per step, each expanded to exactly eight bits in input order: "A5"
             // gives "10100101". Empty input with length 0 gives an empty result and true.
-            for (int i = 0; i < sValue.Length; i++, i++)
+            for (int i = 0; i < sValue.Length; i += 2)
             {
                 try
                 {
