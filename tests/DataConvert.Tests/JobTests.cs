@@ -9,7 +9,7 @@ using Xunit;
 namespace DataConvert.Tests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, each through formMain as Program.Main starts it.
+    /// One test for each thing a user does, each through formMain as Program.Main starts it.
     /// </summary>
     public class JobTests
     {
